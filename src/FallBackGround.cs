@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class PrtController : MonoBehaviour {
+
+	public static float rotation = 70f;
+	// Use this for initialization
+	void Start () {
+		rotation = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void FixedUpdate() {
+
+		if(Mover.speed > 0){
+			transform.Rotate(new Vector3(0, gameObject.transform.rotation.y, gameObject.transform.rotation.z));
+		}
+		else{
+			transform.Rotate(new Vector3(70, gameObject.transform.rotation.y, gameObject.transform.rotation.z));
+		}
+	
+	}
+
+
+
+}
