@@ -29,6 +29,7 @@ public class ObstacleController : MonoBehaviour {
 		levelName = Application.loadedLevelName;
 
 		StartCoroutine(createObstacle3 ());
+		StartCoroutine(createLife ());
 		
 	}
 	

@@ -84,6 +84,7 @@ public class CharController : MonoBehaviour {
 					GetComponent<Rigidbody2D>().velocity = new Vector3(0,0,0); 
 					GetComponent<Rigidbody2D>().AddForce(v3); 
 					ebableChar = true;
+					Mover.speed = 4; TreeCreator.enableTree = TreeDec.enablePlant = true;
 					obstCtrl.enableLife = true;
 					StartCoroutine(createDelay());
 				}
@@ -112,6 +113,8 @@ public class CharController : MonoBehaviour {
     	PlayerPrefs.SetInt("Level",level);
     }
     PlayerPrefs.SetInt("Count",totalCount);
+    IAPController.setSeasonData(levelName, pass > IAPController.getSeasonScore(levelName) ? pass : 0, 1);
+    IAPController.setSeasonCollected(levelName, tempPass);
   }
   
   void OnTriggerEnter2D(Collider2D other){

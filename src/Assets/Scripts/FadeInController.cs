@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FadeInController : MonoBehaviour {
+
+	public static bool isLevelLoaded;
+}
