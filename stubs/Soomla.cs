@@ -16,12 +16,10 @@ namespace Soomla.Store {
 
 	public class VirtualItem {
 		public string Name;
-		public string Description;
 		public string ItemId;
 
 		public VirtualItem(string name, string description, string itemId) {
 			Name = name;
-			Description = description;
 			ItemId = itemId;
 		}
 	}
@@ -67,7 +65,7 @@ namespace Soomla.Store {
 		public MarketItem MarketItem;
 
 		public PurchaseWithMarket(string productId, double price) {
-			MarketItem = new MarketItem(productId, price);
+			MarketItem = new MarketItem(productId);
 		}
 	}
 
@@ -83,11 +81,9 @@ namespace Soomla.Store {
 
 	public class MarketItem {
 		public string ProductId;
-		public double Price;
 
-		public MarketItem(string productId, double price) {
+		public MarketItem(string productId) {
 			ProductId = productId;
-			Price = price;
 		}
 	}
 

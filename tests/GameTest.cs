@@ -10,8 +10,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test begins as a fresh process would: every static field of the game, its stand-ins and the
-// example gets back its first value (a new empty one for a collection); then the game starts from
-// Splash as the example starts it.
+// example gets back its first value (a new empty one for a collection); then, unless the test starts
+// it itself, the game starts from Splash as the example starts it.
 public abstract class GameTest {
 
 	static readonly Dictionary<FieldInfo, object> firstValues = typeof(IAPController).Assembly.GetTypes().Concat(typeof(Scenes).Assembly.GetTypes())
@@ -20,12 +20,14 @@ public abstract class GameTest {
 		.Where(f => !f.IsLiteral && !f.IsInitOnly)
 		.ToDictionary(f => f, f => f.GetValue(null));
 
-	protected GameTest() {
+	protected GameTest(bool started = true) {
 		foreach (KeyValuePair<FieldInfo, object> first in firstValues) {
 			first.Key.SetValue(null, first.Value is ICollection ? Activator.CreateInstance(first.Value.GetType()) : first.Value);
 		}
 		UnityEngine.Random.InitState(7);
-		Program.start();
+		if (started) {
+			Program.start();
+		}
 	}
 
 	protected static T find<T>(string name) {

@@ -101,10 +101,10 @@ public class ScreenTests : GameTest {
 		Assert.True(find<Toggle>("vsyncOffToggle").isOn);
 		Assert.True(find<Toggle>("muteToggle").isOn);
 
-		QualityController quality = new GameObject("quality").AddComponent<QualityController>();
-		foreach (var preset in new (Action choose, int vsync, int fps)[] { (quality.setQuality1, 1, 60), (quality.setQuality2, 0, 60), (quality.setQuality3, 0, -1), (quality.setQuality4, 1, 30) }) {
-			preset.choose();
-			Assert.Equal((preset.vsync, preset.fps), (QualitySettings.vSyncCount, Application.targetFrameRate));
+		act("click goMainMenu", "wait 1");
+		foreach (var preset in new[] { (1, 1, 60), (2, 0, 60), (3, 0, -1), (4, 1, 30) }) {
+			act("click setQuality" + preset.Item1);
+			Assert.Equal((preset.Item2, preset.Item3), (QualitySettings.vSyncCount, Application.targetFrameRate));
 		}
 	}
 

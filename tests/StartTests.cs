@@ -5,11 +5,15 @@ using Xunit;
 
 public class StartTests : GameTest {
 
+	public StartTests() : base(false) {
+	}
+
 	[Fact]
 	public void startUpSetsTheDefaultsSignsInInitialisesTheStoreAndOpensTheMainMenu() {
-		PlayerPrefs.DeleteAll();
 		bool initialised = false;
 		StoreEvents.OnSoomlaStoreInitialized += () => initialised = true;
+		QualitySettings.vSyncCount = 0;
+		Engine.sceneBuilder = Scenes.build;
 		Application.LoadLevel("Splash");
 		Engine.frame(1 / 60f);
 		Engine.frame(1 / 60f);
@@ -30,6 +34,7 @@ public class StartTests : GameTest {
 
 	[Fact]
 	public void theMainMenuGivesTheFirstCoinsAndFollowsTheLocksAndTheCoins() {
+		Program.start();
 		Assert.Equal(1000, IAPController.getTotalVal());
 		Assert.True(shown("unlockNotificationPanel"));
 		Assert.Equal("1", find<Text>("unlockNotificationText").text);
