@@ -39,9 +39,14 @@ public static class Scenes {
 
 	static void mainMenu() {
 		MainMenuContoller menu = script<MainMenuContoller>("MainMenuContoller", "loadingLbl", "seasionUnlockPanel", "unlockNotificationPanel", "AdPanel", "adMessagePanel");
-		// its 14 icons: the seven season buttons and the seven unlock buttons
-		menu.levelIcon = Engine.scene.Where(g => g.name.StartsWith("seasions")).ToList();
-		menu.levelIcon.ForEach(icon => icon.SetActive(false));
+		// its 14 icons, which the intro fades in: one for each of the seven season buttons and the seven unlock buttons
+		menu.levelIcon = new List<GameObject>();
+		foreach (GameObject button in Engine.scene.Where(g => g.name.StartsWith("seasions")).ToArray()) {
+			GameObject icon = make(button.name + "Icon", "Untagged", typeof(CanvasGroup));
+			button.transform.parent = icon.transform;
+			icon.SetActive(false);
+			menu.levelIcon.Add(icon);
+		}
 		put<IAPController>("IAPController");
 		put<ShowAD>("ShowAD");
 		put<GameCenterController>("GameCenterController");
@@ -164,11 +169,14 @@ public static class Scenes {
 		return script;
 	}
 
-	// gives each still-empty UI field the scene object named after it (a new one where there is none);
-	// the objects named in hidden start hidden
+	// gives each still-empty UI field the scene object named after it (a new one where there is none), and each
+	// still-null string the empty string; the objects named in hidden start hidden
 	static void fill(MonoBehaviour script, params string[] hidden) {
 		foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
 			Type type = field.FieldType;
+			if (type == typeof(string) && field.GetValue(script) == null) {
+				field.SetValue(script, "");
+			}
 			if (field.GetValue(script) != null || !typeof(UnityEngine.Object).IsAssignableFrom(type)) {
 				continue;
 			}

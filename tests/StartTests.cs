@@ -48,6 +48,8 @@ public class StartTests : GameTest {
 		act("click goToSeetingScene", "wait 1", "click goMainMenu", "wait 1");
 		Assert.True(find<Button>("seasions1Button").interactable);
 		Assert.False(find<Button>("seasions2Button").interactable);
+		Assert.False(shown("seasions1UnlockButton"));
+		Assert.True(shown("seasions2UnlockButton"));
 		Assert.True(find<Button>("unlockButton").interactable);
 
 		IAPController.takeCollected();

@@ -11,6 +11,7 @@ public class StoreTests : GameTest {
 
 	[Fact]
 	public void aBoughtSeasonUnlocksOnlyWhenBillingIsPaid() {
+		Assert.Contains("Soomla/Unity", log(() => act("click purchaseSeason")));
 		act("click displayPurchasePanel Seasion2", "click setItemIdForPurchase " + MyAsset.SEASON2_PURCHABLE_PRODUCT_ID);
 		Assert.True(shown("seasionUnlockPanel"));
 		MainMenuContoller menu = script<MainMenuContoller>();

@@ -84,7 +84,9 @@ public class CharController : MonoBehaviour {
 					GetComponent<Rigidbody2D>().velocity = new Vector3(0,0,0); 
 					GetComponent<Rigidbody2D>().AddForce(v3); 
 					ebableChar = true;
-					Mover.speed = 4; TreeCreator.enableTree = TreeDec.enablePlant = true;
+					Mover.speed = 4;
+					TreeCreator.enableTree = true;
+					TreeDec.enablePlant = true;
 					obstCtrl.enableLife = true;
 					StartCoroutine(createDelay());
 				}
