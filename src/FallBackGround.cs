@@ -16,10 +16,10 @@ public class PrtController : MonoBehaviour {
 	void FixedUpdate() {
 
 		if(Mover.speed > 0){
-			transform.Rotate(new Vector3(0, gameObject.transform.rotation.y, gameObject.transform.rotation.z));
+			transform.Rotate(new Vector3(0, 0, 0));
 		}
 		else{
-			transform.Rotate(new Vector3(70, gameObject.transform.rotation.y, gameObject.transform.rotation.z));
+			transform.Rotate(new Vector3(70, 0, 0));
 		}
 	
 	}

@@ -14,7 +14,7 @@ public class Mover : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Translate (transform.right * speed * Time.deltaTime);	
+		transform.Translate (Vector3.right * speed * Time.deltaTime);	
 	}
 
 	void OnTriggerEnter2D (Collider2D other){

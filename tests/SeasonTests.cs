@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -44,7 +45,12 @@ public class SeasonTests : GameTest {
 		Assert.Equal(0, count("obstacle(Clone)") + count("tree(Clone)") + count("plant(Clone)") + count("life(Clone)"));
 		Assert.Equal(0, camera.transform.position.x);
 
-		act("tap", "wait 20");
+		// one tree, one depth and one cloud height to pick from: each still spawns
+		TreeCreator trees = script<TreeCreator>();
+		trees.treeSprite = trees.treeSprite.Take(1).ToArray();
+		trees.zMax = trees.zMin + 1;
+		script<cloudMover>().yMax = script<cloudMover>().yMin;
+		Assert.True(Task.Run(() => act("tap", "wait 20")).Wait(30000));
 		Assert.True(camera.transform.position.x > 70);
 		Assert.All(new[] { "obstacle(Clone)", "life(Clone)", "tree(Clone)", "plant(Clone)", "grass01(Clone)", "cloud(Clone)" }, name => Assert.NotEqual(0, count(name)));
 		Assert.NotEqual(0, Engine.find("sky").GetComponent<Renderer>().material.mainTextureOffset.x);

@@ -34,6 +34,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_unlock_all_seasons), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_50_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 500);
                 PlayerPrefs.SetInt(SplashController.achievement_unlock_all_seasons, 1);
@@ -44,6 +45,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_earn_50_score), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_50_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 100);
                 PlayerPrefs.SetInt(SplashController.achievement_earn_50_score, 1);
@@ -54,6 +56,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_earn_100_score), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_100_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 200);
                 PlayerPrefs.SetInt(SplashController.achievement_earn_100_score, 1);
@@ -65,6 +68,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_earn_150_score), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_150_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 300);
                 PlayerPrefs.SetInt(SplashController.achievement_earn_150_score, 1);
@@ -76,6 +80,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_earn_200_score), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_200_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 400);
                 PlayerPrefs.SetInt(SplashController.achievement_earn_200_score, 1);
@@ -87,6 +92,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_earn_400_score), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_400_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 800);
                 PlayerPrefs.SetInt(SplashController.achievement_earn_400_score, 1);
@@ -98,6 +104,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_earn_600_score), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_600_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 1200);
                 PlayerPrefs.SetInt(SplashController.achievement_earn_600_score, 1);
@@ -109,6 +116,7 @@ public class GameCenterController : MonoBehaviour
         {
             Social.ReportProgress(decodeAchievementID(SplashController.achievement_earn_800_score), 100.0f, (bool success) =>
             {
+                if (!success) return;
                 Debug.Log ("..... achievement_earn_800_score DONE .....");
                 IAPController.setSeasonCollected("Seasion8", 2000);
                 PlayerPrefs.SetInt(SplashController.achievement_earn_800_score, 1);

@@ -55,7 +55,7 @@ public class TreeCreator : MonoBehaviour {
 				{
 					random 	 = Random.Range(0,treeSprite.Length);
 					
-					if(random != index)
+					if(random != index || treeSprite.Length == 1)
 					{
 						index = random;
 						break;
@@ -68,7 +68,7 @@ public class TreeCreator : MonoBehaviour {
 				{
 					zRandom         = Random.Range(zMin,zMax);
 					
-					if(zIndex != zRandom)
+					if(zIndex != zRandom || zMax - zMin <= 1)
 					{
 						zIndex = zRandom;
 						break;

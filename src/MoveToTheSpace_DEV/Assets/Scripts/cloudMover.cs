@@ -41,7 +41,7 @@ public class cloudMover : MonoBehaviour {
 			{
 				 yPosition = Random.Range( yMin,  yMax);
 				
-				if(yIndex != yPosition)
+				if(yIndex != yPosition || yMin == yMax)
 				{
 					yIndex = yPosition;
 					break;
