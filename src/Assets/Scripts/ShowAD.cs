@@ -9,7 +9,7 @@ public class ShowAD : MonoBehaviour {
     public float initTimeout = 15f;
     public float showTimeout = 15f;
     public float yieldTime = 0.5f;
-    public float cooldownTime = 20f;
+    public float cooldownTime = 120f;
     public int rewardAmount = 250;
     
     // Internal references
@@ -110,7 +110,7 @@ public class ShowAD : MonoBehaviour {
 		if(canGiveReward){
 			IAPController.setSeasonCollected("Seasion8", SplashController.valueForContinue);
 		}
-	    SetCooldownTime(DateTime.UtcNow.AddSeconds(120));
+	    SetCooldownTime(DateTime.UtcNow.AddSeconds(cooldownTime));
 	}
     
     ///// gettere and setter cooldown time
