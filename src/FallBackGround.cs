@@ -16,10 +16,10 @@ public class PrtController : MonoBehaviour {
 	void FixedUpdate() {
 
 		if(Mover.speed > 0){
-			transform.Rotate(new Vector3(0, 0, 0));
+			transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, transform.eulerAngles.z);
 		}
 		else{
-			transform.Rotate(new Vector3(70, 0, 0));
+			transform.eulerAngles = new Vector3(70, transform.eulerAngles.y, transform.eulerAngles.z);
 		}
 	
 	}

@@ -190,6 +190,22 @@ namespace UnityEngine {
 
 		public Vector3 right { get { return rotation * Vector3.right; } }
 
+		// degrees, as Quaternion.Euler takes them
+		public Vector3 eulerAngles {
+			get {
+				Quaternion q = rotation;
+				return new Vector3(
+					degrees(Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+					degrees(Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y))),
+					degrees(Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z))));
+			}
+			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
+		}
+
+		static float degrees(double radians) {
+			return (float)((radians * 180 / Math.PI + 360) % 360);
+		}
+
 		public void Translate(Vector3 translation) {
 			position += rotation * translation;
 		}

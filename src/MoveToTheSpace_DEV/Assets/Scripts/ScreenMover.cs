@@ -34,6 +34,6 @@ public class ScreenMover : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Translate(transform.right * speed * Time.deltaTime);		
+		transform.Translate(Vector3.right * speed * Time.deltaTime);		
 	}
 }
